@@ -96,7 +96,7 @@ namespace WindowsFormsApplication1
         /// <summary>
         /// Age is measured from globals.BABY_BIRTHDAY. Example: born 2020-03-15, photo taken
         /// 2020-05-10 gives years 0, months 2-1=1 because day 10&lt;15, days 56; with the default
-        /// thresholds that is "1 month".
+        /// thresholds that is "8 weeks".
         /// </summary>
         private string GetAgeString(bool as_file)
         {
@@ -105,17 +105,17 @@ namespace WindowsFormsApplication1
             TimeSpan diff = date_taken - globals.BABY_BIRTHDAY;
             int days = diff.Days;
 
+            // If the day of the month is not reached yet, the current month is not complete.
+            if (date_taken.Day < globals.BABY_BIRTHDAY.Day)
+            {
+                months -= 1;
+            }
             // A negative month difference borrows a year: born in November, photo in February
             // gives -9 months, so 0 years and 3 months.
             if (months < 0)
             {
                 years -= 1;
                 months = 12 + months;
-            }
-            // If the day of the month is not reached yet, the current month is not complete.
-            if (date_taken.Day < globals.BABY_BIRTHDAY.Day)
-            {
-                months -= 1;
             }
 
             int tot_months = years * 12 + months;
