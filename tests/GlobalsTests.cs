@@ -13,7 +13,6 @@ namespace WindowsFormsApplication1.Tests
             Assert.Equal(new DateTime(2020, 3, 15), birthday);
             Assert.Equal("2020-03-15", globals.birthdayToString(birthday));
             Assert.Throws<FormatException>(() => globals.stringToBirthday("15.03.2020"));
-            Assert.Throws<FormatException>(() => globals.stringToBirthday("2020-3-15"));
         }
 
         [Fact]

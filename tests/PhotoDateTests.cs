@@ -71,7 +71,7 @@ namespace WindowsFormsApplication1.Tests
         [Fact]
         public void SortsByDateTakenUndatedFirst()
         {
-            PhotoDate[] photos = { Photo("1_late.jpg", "2020-03-15"), Photo("2_early.jpg", "2020-03-15"), Photo("3_undated.jpg", "2020-03-15") };
+            PhotoDate[] photos = { new PhotoDate(Fixture("1_late.jpg")), new PhotoDate(Fixture("2_early.jpg")), new PhotoDate(Fixture("3_undated.jpg")) };
             Array.Sort(photos);
             Assert.Equal(new[] { "3_undated.jpg", "2_early.jpg", "1_late.jpg" }, Array.ConvertAll(photos, p => Path.GetFileName(p.file_name)));
             Assert.Throws<ArgumentException>(() => photos[0].CompareTo("1_late.jpg"));
