@@ -102,8 +102,7 @@ namespace WindowsFormsApplication1
         {
             int years = date_taken.Year - globals.BABY_BIRTHDAY.Year;
             int months = date_taken.Month - globals.BABY_BIRTHDAY.Month;
-            TimeSpan diff = date_taken - globals.BABY_BIRTHDAY;
-            int days = diff.Days;
+            int days = (date_taken - globals.BABY_BIRTHDAY).Days;
 
             // If the day of the month is not reached yet, the current month is not complete.
             if (date_taken.Day < globals.BABY_BIRTHDAY.Day)
@@ -240,8 +239,7 @@ namespace WindowsFormsApplication1
         /// </summary>
         public static DateTime stringToBirthday(string str)
         {
-            DateTime dt = DateTime.ParseExact(str, "yyyy-MM-dd", null);
-            return dt;
+            return DateTime.ParseExact(str, "yyyy-MM-dd", null);
         }
         public static string birthdayToString(DateTime dt)
         {
@@ -253,11 +251,9 @@ namespace WindowsFormsApplication1
         /// </summary>
         public static bool isFormatInDefaults(string infmt)
         {
-            string curfmt;
             for (int i = 0; i < default_formats.Length; i++)
             {
-                curfmt = default_formats[i];
-                if (curfmt.Equals(infmt))
+                if (default_formats[i].Equals(infmt))
                 {
                     return true;
                 }
